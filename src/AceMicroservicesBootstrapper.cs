@@ -1,6 +1,9 @@
 using Ixdalin.Ace.Bootstrapper.Common;
 using Ixdalin.Ace.Bootstrapper.Common.Models;
 using Ixdalin.Ace.Bootstrapper.Microservices.Properties;
+using Microsoft.Tools.WindowsInstallerXml.Bootstrapper;
+
+[assembly: BootstrapperApplication(typeof(Ixdalin.Ace.Bootstrapper.Microservices.AceMicroservicesBootstrapper))]
 
 namespace Ixdalin.Ace.Bootstrapper.Microservices
 {
