@@ -30,7 +30,7 @@ namespace Ixdalin.Ace.Bootstrapper.Common.ViewModels
             {
                 canInstall = value;
 
-                // Null: all, Message too.
+                // Null: every property, Message too.
                 PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(null));
             }
         }
