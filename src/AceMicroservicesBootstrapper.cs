@@ -42,7 +42,7 @@ namespace Ixdalin.Ace.Bootstrapper.Microservices
         protected override void Run()
         {
             // This goes to the Burn log before the shared run logic starts.
-            Engine.Log(Microsoft.Tools.WindowsInstallerXml.Bootstrapper.LogLevel.Verbose, "Launching custom AceMicroservicesBootstrapper UX");
+            Engine.Log(LogLevel.Verbose, "Launching custom AceMicroservicesBootstrapper UX");
             base.Run();
         }
     }
